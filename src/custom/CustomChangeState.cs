@@ -1,0 +1,87 @@
+using com.mivenia.framework.states.winforms;
+using System.Windows.Forms;
+using System;
+
+namespace com.mivenia.framework.states.custom {
+    /// <summary>
+    /// A custom state that can track generic content.
+    /// </summary>
+    /// <typeparam name="TContent">
+    /// The content type.
+    /// </typeparam>
+    /// <version>$Id$</version>
+    /// <since>2.2</since>
+    public abstract partial class CustomChangeState<TContent> : IWinFormsChangeState {
+        /// <summary>
+        /// These flags are independent of the abstract content members; subclasses decide when they
+        /// change.
+        /// </summary>
+        bool isInitialized;
+        bool isEnabled;
+
+        public event EventHandler StateChanged;
+
+        /// <summary>
+        /// Disables the setting of the <see cref="IState.ChangeReason"/>.
+        /// </summary>
+        /// <since>2.3</since>
+        public bool Silent { get; set; }
+        public string Name { get; set; }
+        public bool IsInitialized { get { return isInitialized; } }
+        /// <summary>
+        /// With Silent set the reason is always null. Otherwise content equal to the initial
+        /// content reports Change.Undone, and any difference reports Change.Done. Equals is the
+        /// static object overload, so two null contents count as equal.
+        /// </summary>
+        public object ChangeReason { get { return Silent ? null : Equals(InitialContent, CurrentContent) ? (object)Change.Undone : Change.Done; } }
+        public bool IsEnabled { get { return isEnabled; } }
+
+        /// <summary>
+        /// Initializes the content.
+        /// </summary>
+        /// <since>2.2</since>
+        protected abstract void InitializeContent(TContent content);
+
+        /// <summary>
+        /// Compares the content passed to the initial content.
+        /// </summary>
+        /// <remarks>
+        /// Note that the content passed in the argument always refers to the current content,
+        /// so when the respective properties are asked, they really are the same as the <code>content</code> parameter.
+        /// </remarks>
+        /// <since>2.2</since>
+        protected abstract bool CompareToInitial(TContent content);
+
+        /// <summary>
+        /// Sets the current content.
+        /// </summary>
+        /// <since>2.2</since>
+        protected abstract void SetCurrentContent(TContent content);
+
+        /// <summary>
+        /// Saves the current content.
+        /// </summary>
+        /// <since>2.2</since>
+        protected abstract void SaveContent();
+
+        /// <summary>
+        /// Undoes the current content.
+        /// </summary>
+        /// <since>2.2</since>
+        protected abstract void UndoContent();
+
+        /// <summary>
+        /// Redoes the current content.
+        /// </summary>
+        /// <since>2.2</since>
+        protected abstract void RedoContent();
+
+        /// <summary>
+        /// Supplies the <see cref="Control"/> to watch.
+        /// </summary>
+        /// <since>2.2</since>
+        public abstract Control WatchedControl { get; }
+
+    }
+
+}
