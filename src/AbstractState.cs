@@ -21,6 +21,20 @@ namespace com.mivenia.framework.states {
         public virtual object ChangeReason { get { return changeReason; } }
         public virtual bool IsEnabled { get { return isEnabled; } }
 
+        /// <since>2.2</since>
+        protected AbstractState(string name) {
+            this.name = name;
+        }
+
+        /// <summary>
+        /// Raises the <see cref="StateChanged"/> event, with this state as sender.
+        /// </summary>
+        /// <since>2.2</since>
+        protected virtual void OnStateChanged(EventArgs e) {
+            EventHandler handler = StateChanged;
+            if (handler != null) handler(this, e);
+        }
+
         /// <summary>
         /// Allows the subclass to set the internal initialized-state.
         /// This is basically only a shortcut in the case where this information

@@ -18,6 +18,11 @@ namespace com.mivenia.framework.states {
         private string name;
         private readonly EventHandler stateChangedHandler;
 
+        /// <since>2.2</since>
+        protected AbstractStateAdapter() {
+            stateChangedHandler = delegate { Adjust(true); };
+        }
+
         /// <summary>
         /// Determines the "namespace" of the state.
         /// </summary>
@@ -43,6 +48,7 @@ namespace com.mivenia.framework.states {
                 // unsubscribes and resubscribes it once.
                 if (value != null)
                     value.StateChanged += stateChangedHandler;
+                Adjust(false);
             }
         }
 
@@ -50,6 +56,30 @@ namespace com.mivenia.framework.states {
         /// Exposes the live key collection of the dictionary rather than a copy.
         /// </summary>
         ICollection<T> IStateAdapter<T>.Targets { get { return targets.Keys; } }
+
+        /// <summary>
+        /// Adds a target; it gets its initial adjustment as soon as the state is initialized.
+        /// </summary>
+        /// <since>2.2</since>
+        public virtual void AddTarget(T target) {
+            targets.Add(target, false);
+            Adjust(false);
+        }
+
+        /// <summary>
+        /// Gives each target its initial adjustment once the state is initialized, and each
+        /// target that already had it the change, if there was one.
+        /// </summary>
+        private void Adjust(bool changed) {
+            if (state == null || !state.IsInitialized) return;
+            foreach (T target in new List<T>(targets.Keys)) {
+                if (!targets[target]) {
+                    targets[target] = true;
+                    AdjustInitialState(target, state.IsEnabled);
+                } else if (changed)
+                    ProcessStateChange(target, state.IsEnabled);
+            }
+        }
 
         /// <summary>
         /// Makes the initial adjustment to the target's state.

@@ -29,6 +29,42 @@ namespace com.mivenia.framework.states {
         private readonly System.EventHandler stateChangedHandler;
         enum OperationType { None, And, Or, Not };
 
+        /// <since>2.2</since>
+        public SimpleStateExpression(string name) : base(name) {
+            stateChangedHandler = delegate(object sender, System.EventArgs e) {
+                ChangeReasonInternal = ((IState)sender).ChangeReason;
+                Evaluate();
+            };
+        }
+
+        public IStateExpression And(IState state) { return Add(state, OperationType.And, false); }
+        public IStateExpression Or(IState state) { return Add(state, OperationType.Or, false); }
+        public IStateExpression AndNot(IState state) { return Add(state, OperationType.And, true); }
+        public IStateExpression OrNot(IState state) { return Add(state, OperationType.Or, true); }
+
+        private IStateExpression Add(IState state, OperationType operation, bool negation) {
+            operations.Add(states.Count == 0 ? OperationType.None : operation);
+            states.Add(state);
+            negations.Add(negation);
+            state.StateChanged += stateChangedHandler;
+            Evaluate();
+            return this;
+        }
+
+        /// <summary>
+        /// Evaluates the operands from left to right; StateChanged is raised only on a real change.
+        /// </summary>
+        private void Evaluate() {
+            bool enabled = false;
+            for (int i = 0; i < states.Count; ++i) {
+                bool operand = states[i].IsEnabled != negations[i];
+                enabled = operations[i] == OperationType.And ? enabled && operand
+                    : operations[i] == OperationType.Or ? enabled || operand : operand;
+            }
+            IsEnabledInternal = enabled;
+            IsInitializedInternal = IsInitialized;
+        }
+
         public override bool IsInitialized {
             get {
                 // An expression with no operands is never initialized.

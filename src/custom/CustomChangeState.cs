@@ -37,6 +37,81 @@ namespace com.mivenia.framework.states.custom {
         public bool IsEnabled { get { return isEnabled; } }
 
         /// <summary>
+        /// The content the current one is compared to.
+        /// </summary>
+        /// <since>2.2</since>
+        protected abstract TContent InitialContent { get; }
+
+        /// <summary>
+        /// The content shown now.
+        /// </summary>
+        /// <since>2.2</since>
+        protected abstract TContent CurrentContent { get; }
+
+        /// <summary>
+        /// Initializes the content; the state is initialized and unchanged.
+        /// </summary>
+        /// <since>2.2</since>
+        protected void Initialize(TContent content) {
+            InitializeContent(content);
+            isInitialized = true;
+            isEnabled = false;
+            OnStateChanged(EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Sets the current content, and reads the state again.
+        /// </summary>
+        /// <since>2.2</since>
+        protected void UpdateContent(TContent content) {
+            SetCurrentContent(content);
+            Compare(content);
+        }
+
+        /// <summary>
+        /// The state is changed while the content differs from the initial one;
+        /// <see cref="StateChanged"/> is raised only on a real change.
+        /// </summary>
+        private void Compare(TContent content) {
+            bool enabled = !CompareToInitial(content);
+            if (enabled == isEnabled) return;
+            isEnabled = enabled;
+            OnStateChanged(EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Raises the <see cref="StateChanged"/> event, with this state as sender.
+        /// </summary>
+        /// <since>2.2</since>
+        protected virtual void OnStateChanged(EventArgs e) {
+            EventHandler handler = StateChanged;
+            if (handler != null) handler(this, e);
+        }
+
+        /// <see cref="IWinFormsChangeState"/>
+        public void Save() {
+            SaveContent();
+            Compare(CurrentContent);
+        }
+
+        /// <see cref="IWinFormsChangeState"/>
+        public void Undo() {
+            UndoContent();
+            Compare(CurrentContent);
+        }
+
+        /// <see cref="IWinFormsChangeState"/>
+        public void Redo() {
+            RedoContent();
+            Compare(CurrentContent);
+        }
+
+        /// <see cref="IWinFormsState"/>
+        public void QuitSilence() {
+            Silent = false;
+        }
+
+        /// <summary>
         /// Initializes the content.
         /// </summary>
         /// <since>2.2</since>

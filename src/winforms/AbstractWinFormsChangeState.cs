@@ -20,6 +20,36 @@ namespace com.mivenia.framework.states.winforms {
         /// </summary>
         protected T CleanContent { get; set; }
         protected T UndoneContent { get; set; }
+
+        /// <since>2.2</since>
+        protected AbstractWinFormsChangeState(string name) : base(name) {
+        }
+
+        /// <see cref="IWinFormsChangeState"/>
+        public virtual void Save() {
+            CleanContent = DisplayedContent;
+            UpdateState();
+        }
+
+        /// <see cref="IWinFormsChangeState"/>
+        public virtual void Undo() {
+            UndoneContent = DisplayedContent;
+            DisplayedContent = CleanContent;
+            UpdateState();
+        }
+
+        /// <see cref="IWinFormsChangeState"/>
+        public virtual void Redo() {
+            DisplayedContent = UndoneContent;
+            UpdateState();
+        }
+
+        /// <summary>
+        /// <see cref="Change.Done"/> while the content differs from the saved one, else <see cref="Change.Undone"/>.
+        /// </summary>
+        protected override void SetReason() {
+            ChangeReasonInternal = InternalState ? Change.Done : Change.Undone;
+        }
     }
 
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace com.mivenia.framework.states.winforms {
@@ -24,6 +25,46 @@ namespace com.mivenia.framework.states.winforms {
         /// meaning the reason is set.
         /// </summary>
         public virtual bool Silent { get; set; }
+
+        /// <since>2.2</since>
+        protected AbstractWinFormsState(string name) : base(name) {
+        }
+
+        /// <summary>
+        /// Called when the control changes: records the reason, unless <see cref="Silent"/>,
+        /// then reads the state again.
+        /// </summary>
+        /// <since>2.2</since>
+        protected void UpdateState() {
+            if (Silent) ChangeReasonInternal = null;
+            else SetReason();
+            IsEnabledInternal = InternalState;
+        }
+
+        /// <summary>
+        /// Reads the state from the control and marks it initialized.
+        /// </summary>
+        /// <since>2.2</since>
+        protected void Initialize() {
+            UpdateState();
+            IsInitializedInternal = true;
+        }
+
+        /// <summary>
+        /// Reads the state again whenever the selected index of a <see cref="ComboBox"/> or a <see cref="ListBox"/> changes.
+        /// </summary>
+        /// <since>2.2</since>
+        protected void ListenToSelectedIndex(ListControl listControl) {
+            EventHandler update = delegate { UpdateState(); };
+            if (listControl is ComboBox) ((ComboBox)listControl).SelectedIndexChanged += update;
+            else ((ListBox)listControl).SelectedIndexChanged += update;
+        }
+
+        /// <see cref="IWinFormsState"/>
+        public virtual void QuitSilence() {
+            Silent = false;
+            SetReason();
+        }
 
     }
 

@@ -10,6 +10,14 @@ namespace com.mivenia.framework.states.winforms {
     public class WinFormsCheckBoxCheckedState : AbstractWinFormsChangeState<bool> {
         private readonly CheckBox checkBox;
 
+        /// <since>2.2</since>
+        public WinFormsCheckBoxCheckedState(string name, CheckBox checkBox) : base(name) {
+            this.checkBox = checkBox;
+            CleanContent = true;
+            checkBox.CheckedChanged += delegate { UpdateState(); };
+            Initialize();
+        }
+
         /// <summary>
         /// Sets the checked-property to compare to,
         /// by default, <code>true</code>.

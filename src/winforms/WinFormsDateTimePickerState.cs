@@ -9,6 +9,14 @@ namespace com.mivenia.framework.states.winforms {
     public class WinFormsDateTimePickerState : AbstractWinFormsChangeState<DateTime> {
         private readonly DateTimePicker dateTimePicker;
 
+        /// <since>2.2</since>
+        public WinFormsDateTimePickerState(string name, DateTimePicker dateTimePicker) : base(name) {
+            this.dateTimePicker = dateTimePicker;
+            CleanContent = dateTimePicker.Value;
+            dateTimePicker.ValueChanged += delegate { UpdateState(); };
+            Initialize();
+        }
+
         public override Control WatchedControl { get { return dateTimePicker; } }
 
         protected override DateTime DisplayedContent {

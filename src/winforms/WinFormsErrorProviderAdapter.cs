@@ -19,6 +19,22 @@ namespace com.mivenia.framework.states.winforms {
         /// <since>2.2</since>
         public string ErrorText { get { return errorText; } set { errorText = value; } }
 
+        /// <since>2.2</since>
+        public WinFormsErrorProviderAdapter(ErrorProvider errorProvider) {
+            this.errorProvider = errorProvider;
+        }
+
+        /// <summary>
+        /// Shows the error text while the state is enabled, and clears it while it is not.
+        /// </summary>
+        protected override void AdjustInitialState(Control target, bool enabled) {
+            errorProvider.SetError(target, enabled ? errorText : "");
+        }
+
+        /// <see cref="AbstractStateAdapter{T}"/>
+        protected override void ProcessStateChange(Control target, bool enabled) {
+            AdjustInitialState(target, enabled);
+        }
 
 
     }

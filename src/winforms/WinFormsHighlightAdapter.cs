@@ -18,6 +18,16 @@ namespace com.mivenia.framework.states.winforms {
         public Color DefaultColor { get { return defaultColor; } set { defaultColor = value; } }
         public Color HighlightColor { get { return highlightColor; } set { highlightColor = value; } }
 
+        /// <see cref="AbstractStateAdapter{T}"/>
+        protected override void AdjustInitialState(Control target, bool enabled) {
+            target.BackColor = enabled ? highlightColor : defaultColor;
+        }
+
+        /// <see cref="AbstractStateAdapter{T}"/>
+        protected override void ProcessStateChange(Control target, bool enabled) {
+            AdjustInitialState(target, enabled);
+        }
+
     }
 
 }

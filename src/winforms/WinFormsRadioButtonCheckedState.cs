@@ -11,6 +11,14 @@ namespace com.mivenia.framework.states.winforms {
     public class WinFormsRadioButtonCheckedState : AbstractWinFormsChangeState<bool> {
         private readonly RadioButton radioButton;
 
+        /// <since>2.2</since>
+        public WinFormsRadioButtonCheckedState(string name, RadioButton radioButton) : base(name) {
+            this.radioButton = radioButton;
+            CleanContent = true;
+            radioButton.CheckedChanged += delegate { UpdateState(); };
+            Initialize();
+        }
+
         /// <summary>
         /// Sets the state to compare the current state to,
         /// by default, <code>true</code>.

@@ -20,6 +20,32 @@ namespace com.mivenia.framework.states.winforms {
         private readonly ControlType controlType;
         private BindingManagerBase bindingManager;
 
+        /// <summary>
+        /// Tracks a <see cref="ComboBox"/> or a <see cref="ListBox"/>.
+        /// </summary>
+        /// <since>2.2</since>
+        public WinFormsSelectedIndexState(string name, ListControl listControl) : base(name) {
+            this.listControl = listControl;
+            controlType = listControl is ComboBox ? ControlType.Combobox : ControlType.Listbox;
+            ListenToSelectedIndex(listControl);
+            CleanContent = DisplayedContent;
+            Initialize();
+        }
+
+        /// <summary>
+        /// Tracks the current row of a <see cref="DataGrid"/>.
+        /// </summary>
+        /// <since>2.2</since>
+        public WinFormsSelectedIndexState(string name, DataGrid dataGrid) : base(name) {
+            this.dataGrid = dataGrid;
+            controlType = ControlType.Datagrid;
+            if (dataGrid.DataSource != null)
+                bindingManager = dataGrid.BindingContext[dataGrid.DataSource, dataGrid.DataMember];
+            CleanContent = DisplayedContent;
+            dataGrid.CurrentCellChanged += delegate { UpdateState(); };
+            Initialize();
+        }
+
         public override Control WatchedControl { get { return listControl ?? (Control)dataGrid; } }
         protected override int DisplayedContent {
             // A ComboBox or ListBox reads SelectedIndex, and a data grid reads CurrentRowIndex.

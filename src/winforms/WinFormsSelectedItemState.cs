@@ -12,6 +12,18 @@ namespace com.mivenia.framework.states.winforms {
         private readonly ListControl listControl;
         private readonly ControlType controlType;
 
+        /// <summary>
+        /// Tracks a <see cref="ComboBox"/> or a <see cref="ListBox"/>.
+        /// </summary>
+        /// <since>2.2</since>
+        public WinFormsSelectedItemState(string name, ListControl listControl) : base(name) {
+            this.listControl = listControl;
+            controlType = listControl is ComboBox ? ControlType.Combobox : ControlType.Listbox;
+            ListenToSelectedIndex(listControl);
+            CleanContent = DisplayedContent;
+            Initialize();
+        }
+
         public override Control WatchedControl { get { return listControl; } }
 
         protected override object DisplayedContent {

@@ -11,6 +11,14 @@ namespace com.mivenia.framework.states.winforms {
 
         private readonly ListControl listControl;
 
+        /// <since>2.2</since>
+        public WinFormsSelectedValueState(string name, ListControl listControl) : base(name) {
+            this.listControl = listControl;
+            CleanContent = listControl.SelectedValue;
+            listControl.SelectedValueChanged += delegate { UpdateState(); };
+            Initialize();
+        }
+
         public override Control WatchedControl { get { return listControl; } }
 
         protected override object DisplayedContent {

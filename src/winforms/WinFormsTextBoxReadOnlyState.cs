@@ -10,6 +10,20 @@ namespace com.mivenia.framework.states.winforms {
     public class WinFormsTextBoxReadOnlyState : AbstractWinFormsState {
         private readonly TextBoxBase textBox;
 
+        /// <since>2.2</since>
+        public WinFormsTextBoxReadOnlyState(string name, TextBoxBase textBox) : base(name) {
+            this.textBox = textBox;
+            textBox.ReadOnlyChanged += delegate { UpdateState(); };
+            Initialize();
+        }
+
+        /// <summary>
+        /// The control is the reason.
+        /// </summary>
+        protected override void SetReason() {
+            ChangeReasonInternal = textBox;
+        }
+
         /// <remarks>
         /// Reads the <see cref="TextBoxBase.ReadOnly"/> property.
         /// </remarks>

@@ -12,6 +12,14 @@ namespace com.mivenia.framework.states.winforms {
         private readonly TextBoxBase textBox;
         private Trimming trimming;
 
+        /// <since>2.2</since>
+        public WinFormsTextState(string name, TextBoxBase textBox) : base(name) {
+            this.textBox = textBox;
+            CleanContent = DisplayedContent;
+            textBox.TextChanged += delegate { UpdateState(); };
+            Initialize();
+        }
+
         /// <remarks>
         /// Sets the control trimming option, by default nothing is trimmed.
         /// </remarks>
